@@ -475,6 +475,7 @@ namespace EvsaRel
             Properties.Settings.Default.Opacity = Opacity;
             Properties.Settings.Default.LockedOpacity = lockOpacityToolStripMenuItem.Checked;
             Properties.Settings.Default.FormWidth = Width;
+            Properties.Settings.Default.DisableScrollWheel = disableSWToolStripMenuItem.Checked;
 
             Properties.Settings.Default.Save();
         }
