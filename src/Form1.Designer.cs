@@ -143,7 +143,7 @@ namespace EvsaRel
             btnMenu.TabIndex = 9;
             btnMenu.Text = "⋮";
             btnMenu.UseVisualStyleBackColor = true;
-            btnMenu.Click += btnAbout_Click;
+            btnMenu.Click += btnMenu_Click;
             // 
             // tbOpacity
             // 

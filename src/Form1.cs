@@ -464,7 +464,7 @@ namespace EvsaRel
             base.OnFormClosed(e);
         }
 
-        private void btnAbout_Click(object sender, EventArgs e)
+        private void btnMenu_Click(object sender, EventArgs e)
         {
             contextMenuStrip1.Show(btnMenu, 0, btnMenu.Height);
         }
