@@ -325,18 +325,18 @@ namespace EvsaRel
         private static int RoundDeg(float deg) =>
             (int)Math.Round(deg, MidpointRounding.AwayFromZero);
 
-        private static string MathAngleToCompass8(float mathAngle)
+        private static string BearingToCompass8(float bearing)
         {
             // N wraps across 0, so its range needs an OR. Every value from 0 to just under 360
             // matches one sector.
-            if (mathAngle >= 337.5f || mathAngle < 22.5f) return "N";
-            if (mathAngle >= 22.5f && mathAngle < 67.5f) return "NE";
-            if (mathAngle >= 67.5f && mathAngle < 112.5f) return "E";
-            if (mathAngle >= 112.5f && mathAngle < 157.5f) return "SE";
-            if (mathAngle >= 157.5f && mathAngle < 202.5f) return "S";
-            if (mathAngle >= 202.5f && mathAngle < 247.5f) return "SW";
-            if (mathAngle >= 247.5f && mathAngle < 292.5f) return "W";
-            if (mathAngle >= 292.5f && mathAngle < 337.5f) return "NW";
+            if (bearing >= 337.5f || bearing < 22.5f) return "N";
+            if (bearing >= 22.5f && bearing < 67.5f) return "NE";
+            if (bearing >= 67.5f && bearing < 112.5f) return "E";
+            if (bearing >= 112.5f && bearing < 157.5f) return "SE";
+            if (bearing >= 157.5f && bearing < 202.5f) return "S";
+            if (bearing >= 202.5f && bearing < 247.5f) return "SW";
+            if (bearing >= 247.5f && bearing < 292.5f) return "W";
+            if (bearing >= 292.5f && bearing < 337.5f) return "NW";
             return "?";
         }
 
@@ -351,20 +351,20 @@ namespace EvsaRel
             float rel = RelativeFront();
 
             // Rounding happens before the modulo, so 359.6 shows as 0 rather than 360.
-            float u = RoundDeg(rel) % 360;
-            float r = RoundDeg(rel + 90f) % 360;
-            float d = RoundDeg(rel + 180f) % 360;
-            float l = RoundDeg(rel + 270f) % 360;
+            float front = RoundDeg(rel) % 360;
+            float left = RoundDeg(rel + 90f) % 360;
+            float back = RoundDeg(rel + 180f) % 360;
+            float right = RoundDeg(rel + 270f) % 360;
 
-            toolTip.SetToolTip(lblFront, $"Front: {u}° Direction: {MathAngleToCompass8(rel)}");
-            toolTip.SetToolTip(lblLeft, $"Left: {r}° Direction: {MathAngleToCompass8((rel + 90f) % 360f)}");
-            toolTip.SetToolTip(lblBack, $"Back: {d}° Direction: {MathAngleToCompass8((rel + 180f) % 360f)}");
-            toolTip.SetToolTip(lblRight, $"Right: {l}° Direction: {MathAngleToCompass8((rel + 270f) % 360f)}");
+            toolTip.SetToolTip(lblFront, $"Front: {front}° Direction: {BearingToCompass8(rel)}");
+            toolTip.SetToolTip(lblLeft, $"Left: {left}° Direction: {BearingToCompass8((rel + 90f) % 360f)}");
+            toolTip.SetToolTip(lblBack, $"Back: {back}° Direction: {BearingToCompass8((rel + 180f) % 360f)}");
+            toolTip.SetToolTip(lblRight, $"Right: {right}° Direction: {BearingToCompass8((rel + 270f) % 360f)}");
 
-            lblFront.Text = $"F: {u}°";
-            lblLeft.Text = $"L: {r}°";
-            lblBack.Text = $"B: {d}°";
-            lblRight.Text = $"R: {l}°";
+            lblFront.Text = $"F: {front}°";
+            lblLeft.Text = $"L: {left}°";
+            lblBack.Text = $"B: {back}°";
+            lblRight.Text = $"R: {right}°";
 
             UpdatePitchLabel();
         }
