@@ -611,9 +611,9 @@ namespace EvsaRel
             try
             {
                 this.TopMost = false;
-                using (var about = new HelpForm())
+                using (var help = new HelpForm())
                 {
-                    about.ShowDialog(this);
+                    help.ShowDialog(this);
                 }
             }
             finally
@@ -629,8 +629,8 @@ namespace EvsaRel
             if (response.Result == "OK")
             {
                 // Version parsing throws on a malformed string returned from the service.
-                var currentVersion = new Version(response.version);
-                if (currentVersion > UpdateService.CurrentVersion)
+                var latestVersion = new Version(response.version);
+                if (latestVersion > UpdateService.CurrentVersion)
                 {
                     MessageBox.Show($"A newer version ({response.version}) is available.");
                 }
