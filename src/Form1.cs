@@ -156,9 +156,7 @@ namespace EvsaRel
             if (!float.IsNaN(pitch))
             {
                 lblRoofPitch.Text = $"A: {pitch:F1}° ({PitchToX12(pitch, 2)})";
-
-                string pitchOH = PitchToX12(pitch, decimals: 2);
-                toolTip.SetToolTip(lblRoofPitch, $"Angle: {pitch:F1}° Pitch: {pitchOH}");
+                toolTip.SetToolTip(lblRoofPitch, $"Angle: {pitch:F1}° Pitch: {PitchToX12(pitch, 2)}");
             }
             else
             {
@@ -271,20 +269,19 @@ namespace EvsaRel
             // The integer division by 2 happens before the float multiply, so odd widths lose half
             // a pixel.
             float pitchArcRadius = (picCompass.Width / 2) * 0.25f;
-            float front = frontBearingDeg;
             float relativeFront = dialRotationDeg + 90f;
             float relativeBack = dialRotationDeg + 270f;
 
             relativeFront = (relativeFront + 360f) % 360f;
             relativeBack = (relativeBack + 360f) % 360f;
 
-            float diff = Math.Abs(AngleDiff(front, relativeFront));
-            float diff180 = Math.Abs(AngleDiff(front, relativeBack));
+            float diff = Math.Abs(AngleDiff(frontBearingDeg, relativeFront));
+            float diff180 = Math.Abs(AngleDiff(frontBearingDeg, relativeBack));
             // Measures the arc from whichever end of the roof line is nearer to the front bearing,
             // matching CalculateRoofPitch.
             float referenceAngle = diff < diff180 ? relativeFront : relativeBack;
 
-            float arcSweep = AngleDiff(front, referenceAngle);
+            float arcSweep = AngleDiff(frontBearingDeg, referenceAngle);
             // Below one degree the arc would be an invisible sliver, so nothing is drawn.
             if (Math.Abs(arcSweep) < 1f) return;
 
@@ -381,7 +378,7 @@ namespace EvsaRel
             // Each wheel notch changes opacity by 5 percent, clamped to the trackbar range of
             // 20..100. Assigning Value outside Minimum..Maximum would throw.
             int value = tbOpacity.Value + (e.Delta > 0 ? 5 : -5);
-            value = Math.Max(20, Math.Min(100, value));
+            value = Math.Max(tbOpacity.Minimum, Math.Min(tbOpacity.Maximum, value));
 
             tbOpacity.Value = value;
             Opacity = value / 100.0;
@@ -592,7 +589,7 @@ namespace EvsaRel
 
         private void tbOpacity_Scroll(object sender, EventArgs e)
         {
-            Opacity = (float)tbOpacity.Value / 100.0;
+            Opacity = tbOpacity.Value / 100.0;
         }
 
         private void LockOpacityToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
