@@ -155,8 +155,9 @@ namespace EvsaRel
             float pitch = CalculateRoofPitch();
             if (!float.IsNaN(pitch))
             {
-                lblRoofPitch.Text = $"A: {pitch:F1}° ({PitchToX12(pitch, 2)})";
-                toolTip.SetToolTip(lblRoofPitch, $"Angle: {pitch:F1}° Pitch: {PitchToX12(pitch, 2)}");
+                string pitchX12 = PitchToX12(pitch, 2);
+                lblRoofPitch.Text = $"A: {pitch:F1}° ({pitchX12})";
+                toolTip.SetToolTip(lblRoofPitch, $"Angle: {pitch:F1}° Pitch: {pitchX12}");
             }
             else
             {
